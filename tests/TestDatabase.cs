@@ -68,13 +68,28 @@ namespace AppTesteStrataFrame.Tests
             toolStrip.Items.Cast<ToolStripItem>().First(item => item.Text == text).PerformClick();
         }
 
-        /// <summary>Once a visible form of type T opens, runs the action on it.</summary>
-        public static void WhenShown<T>(Action<T> action) where T : Form
+        /// <summary>FormTbLevelOne shown on a database with the given TbLevelOne names.</summary>
+        public static FormTbLevelOne ShowFormTbLevelOne(params string[] levelOneNames)
+        {
+            Create(levelOneNames);
+            FormTbLevelOne form = new FormTbLevelOne();
+            form.Show();
+            return form;
+        }
+
+        /// <summary>Once a message box opens, answers it.</summary>
+        public static void Answer(DialogResult result)
+        {
+            WhenShown<Form>(box => box.DialogResult = result, typeof(MessageBox).FullName);
+        }
+
+        /// <summary>Once a visible form of type T (and of that type name prefix) opens, runs the action on it.</summary>
+        public static void WhenShown<T>(Action<T> action, string typeName = "") where T : Form
         {
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (sender, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(open => open.Visible);
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(open => open.Visible && open.GetType().FullName.StartsWith(typeName));
                 if (form == null)
                     return;
                 timer.Dispose();
