@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Data.Common;
 using System.IO;
@@ -17,6 +18,9 @@ namespace AppTesteStrataFrame.Tests
     /// </summary>
     internal static class TestDatabase
     {
+        private static readonly List<Timer> _waiting = new List<Timer>();
+        private static Exception _dialogFailure;
+
         private static ConnectionStringSettings Settings
         {
             get { return ConfigurationManager.ConnectionStrings["AppTesteStrataFrame"]; }
@@ -25,6 +29,8 @@ namespace AppTesteStrataFrame.Tests
         /// <summary>Creates the database with the given TbLevelOne names and sets the data sources.</summary>
         public static void Create(params string[] levelOneNames)
         {
+            _waiting.ForEach(timer => timer.Dispose());
+            _waiting.Clear();
             File.Delete(Settings.ConnectionString.Split('=')[1]);
             Execute(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "BDTesteStrataFrame.sql")));
             foreach (string name in levelOneNames)
@@ -66,6 +72,27 @@ namespace AppTesteStrataFrame.Tests
         public static void Click(ToolStrip toolStrip, string text)
         {
             toolStrip.Items.Cast<ToolStripItem>().First(item => item.Text == text).PerformClick();
+            ThrowDialogFailure();
+        }
+
+        /// <summary>Clicks the form's button or toolbar button of that field name.</summary>
+        public static void Click(Form form, string field)
+        {
+            object button = Get<object>(form, field);
+            if (button is ToolStripItem)
+                ((ToolStripItem)button).PerformClick();
+            else
+                ((Button)button).PerformClick();
+            ThrowDialogFailure();
+        }
+
+        /// <summary>A failure inside a dialog that a click opened fails the click.</summary>
+        private static void ThrowDialogFailure()
+        {
+            Exception failure = _dialogFailure;
+            _dialogFailure = null;
+            if (failure != null)
+                throw new InvalidOperationException("Failed in a dialog: " + failure.Message, failure);
         }
 
         /// <summary>FormTbLevelOne shown on a database with the given TbLevelOne names.</summary>
@@ -93,8 +120,17 @@ namespace AppTesteStrataFrame.Tests
                 if (form == null)
                     return;
                 timer.Dispose();
-                action(form);
+                try
+                {
+                    action(form);
+                }
+                catch (Exception failure)
+                {
+                    _dialogFailure = failure;
+                    form.Close();
+                }
             };
+            _waiting.Add(timer);
             timer.Start();
         }
     }
