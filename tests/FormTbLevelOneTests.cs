@@ -96,5 +96,22 @@ namespace AppTesteStrataFrame.Tests
                 Assert.Equal("BETA", Name(form).Text);
             }
         }
+
+        [Fact]
+        public void Closing_with_pending_changes_asks_whether_to_save_them()
+        {
+            FormTbLevelOne form = TestDatabase.ShowFormTbLevelOne("ALPHA");
+            TestDatabase.Click(Toolbar(form), "Edit");
+            Name(form).Text = "CLOSED";
+
+            TestDatabase.Answer(DialogResult.Cancel);
+            form.Close();
+            Assert.False(form.IsDisposed);
+
+            TestDatabase.Answer(DialogResult.Yes);
+            form.Close();
+            Assert.True(form.IsDisposed);
+            Assert.Equal(1, TestDatabase.Count("SELECT COUNT(*) FROM TbLevelOne WHERE NameLevelOne = 'CLOSED'"));
+        }
     }
 }
