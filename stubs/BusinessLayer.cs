@@ -147,7 +147,11 @@ namespace MicroFour.StrataFrame.Business
         /// <summary>The current row, or null when there are no rows.</summary>
         public DataRow CurrentRow
         {
-            get { return Count == 0 ? null : VisibleRows[_index]; }
+            get
+            {
+                List<DataRow> rows = VisibleRows;
+                return rows.Count == 0 ? null : rows[_index];
+            }
         }
 
         internal int CurrentRowIndex
@@ -188,6 +192,12 @@ namespace MicroFour.StrataFrame.Business
         public bool SeekToPrimaryKey(object key)
         {
             return MoveTo(VisibleRows.FindIndex(row => Equals(row[PrimaryKeyFields[0]], key)));
+        }
+
+        /// <summary>After rows are removed, the current row is the nearest one left.</summary>
+        private void KeepIndexInRange()
+        {
+            _index = Math.Max(0, Math.Min(_index, Count - 1));
         }
 
         private bool MoveTo(int index)
@@ -271,8 +281,8 @@ namespace MicroFour.StrataFrame.Business
         public void Edit()
         {
             _undoRow = CurrentRow;
-            _undoState = CurrentRow.RowState;
-            _undoValues = CurrentRow.ItemArray;
+            _undoState = _undoRow.RowState;
+            _undoValues = _undoRow.ItemArray;
             SetEditingState(BusinessEditingState.Editing);
         }
 
@@ -294,7 +304,7 @@ namespace MicroFour.StrataFrame.Business
                     _undoRow.ItemArray = _undoValues;
             }
             _undoRow = null;
-            _index = Math.Max(0, Math.Min(_index, Count - 1));
+            KeepIndexInRange();
             if (!IsDirty)
                 SetEditingState(BusinessEditingState.Idle);
             OnBindingRefresh();
@@ -305,7 +315,7 @@ namespace MicroFour.StrataFrame.Business
         {
             BeforeDelete?.Invoke(new BeforeDeleteEventArgs());
             CurrentRow.Delete();
-            _index = Math.Max(0, Math.Min(_index, Count - 1));
+            KeepIndexInRange();
             AfterDelete?.Invoke(new AfterDeleteEventArgs());
             Navigated?.Invoke(new NavigatedEventArgs());
             OnBindingRefresh();
