@@ -113,15 +113,19 @@ namespace AppTesteStrataFrame
 
         /// <summary>
         /// Reloads the children of the current parent whenever the parent record changes or its
-        /// editing state changes; with no parent rows the list keeps its previous contents.
+        /// editing state changes; with no parent rows the list is emptied.
         /// </summary>
         private void sincronizaTabelasRelacionadas()
         {
             if (tbLevelOneBO1.Count > 0)
             {
                 tbLevelTwoBO1.FillByParentPrimaryKey(tbLevelOneBO1.IdLevelOne);
-                listView1.Requery();
             }
+            else
+            {
+                tbLevelTwoBO1.Clear();
+            }
+            listView1.Requery();
         }
 
         /// <summary>

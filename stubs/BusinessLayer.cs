@@ -246,6 +246,15 @@ namespace MicroFour.StrataFrame.Business
             OnBindingRefresh();
         }
 
+        /// <summary>Removes every row; the database is not touched.</summary>
+        public void Clear()
+        {
+            _table.Clear();
+            _index = 0;
+            _undoRow = null;
+            OnBindingRefresh();
+        }
+
         /// <summary>Clears this table and copies the other object's visible rows.</summary>
         public void CopyDataFrom(BusinessLayerBase source, BusinessCloneDataType cloneType)
         {

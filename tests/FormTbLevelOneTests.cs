@@ -86,6 +86,7 @@ namespace AppTesteStrataFrame.Tests
         {
             using (FormTbLevelOne form = TestDatabase.ShowFormTbLevelOne("ALPHA", "BETA"))
             {
+                TestDatabase.Execute("INSERT INTO TbLevelTwo (IdLevelOne, NameLevelTwo, Qtde) VALUES (2, 'B1', 0)");
                 TestDatabase.Answer(DialogResult.No);
                 TestDatabase.Click(Toolbar(form), "Delete");
                 Assert.Equal(2, TestDatabase.Count("SELECT COUNT(*) FROM TbLevelOne"));
@@ -94,6 +95,16 @@ namespace AppTesteStrataFrame.Tests
                 TestDatabase.Click(Toolbar(form), "Delete");
                 Assert.Equal(0, TestDatabase.Count("SELECT COUNT(*) FROM TbLevelOne WHERE NameLevelOne = 'ALPHA'"));
                 Assert.Equal("BETA", Name(form).Text);
+                Assert.Single(List(form).Items);
+
+                // With the last record gone, or a new one undone on the empty table, the list is
+                // emptied and the child buttons follow the idle state.
+                TestDatabase.Answer(DialogResult.Yes);
+                TestDatabase.Click(Toolbar(form), "Delete");
+                Assert.Empty(List(form).Items);
+                TestDatabase.Click(Toolbar(form), "New");
+                TestDatabase.Click(Toolbar(form), "Undo");
+                Assert.False(TestDatabase.Get<ToolStripButton>(form, "cmdAddProcedimento").Enabled);
             }
         }
 
