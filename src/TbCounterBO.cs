@@ -438,7 +438,7 @@ namespace AppTesteStrataFrame
 			{"IdCounter",4}, {"Qtde",4}};
 
 		private static Dictionary<string, int> _FieldNativeDbTypes = new Dictionary<string, int>(2) { 
-			{"IdCounter",8}, {"Qtde",8}};
+			{"IdCounter",(int)SqlDbType.Int}, {"Qtde",(int)SqlDbType.Int}};
 
 		/// <summary>
 		/// Empty, so no field here has a permission key.

@@ -393,10 +393,10 @@ namespace AppTesteStrataFrame {
             // The name's length is 20. The int columns use 4, the size of an Int32.
             _FieldLengths.Add("NameLevelThree", 20);
             _FieldNativeDbTypes = new Dictionary<string, int>(4);
-            _FieldNativeDbTypes.Add("IdLevelThree", 8);
-            _FieldNativeDbTypes.Add("IdLevelTwo", 8);
-            _FieldNativeDbTypes.Add("IdCounter", 8);
-            _FieldNativeDbTypes.Add("NameLevelThree", 22);
+            _FieldNativeDbTypes.Add("IdLevelThree", (int)SqlDbType.Int);
+            _FieldNativeDbTypes.Add("IdLevelTwo", (int)SqlDbType.Int);
+            _FieldNativeDbTypes.Add("IdCounter", (int)SqlDbType.Int);
+            _FieldNativeDbTypes.Add("NameLevelThree", (int)SqlDbType.VarChar);
             // Created empty, so no field has an entry in FieldPermissionKeys.
             _FieldPermissionKeys = new Dictionary<string, string>(4);
         }

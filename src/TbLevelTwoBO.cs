@@ -328,10 +328,10 @@ namespace AppTesteStrataFrame {
             _FieldLengths.Add("NameLevelTwo", 20);
             _FieldLengths.Add("Qtde", 4);
             _FieldNativeDbTypes = new Dictionary<string, int>(4);
-            _FieldNativeDbTypes.Add("IdLevelTwo", 8);
-            _FieldNativeDbTypes.Add("IdLevelOne", 8);
-            _FieldNativeDbTypes.Add("NameLevelTwo", 22);
-            _FieldNativeDbTypes.Add("Qtde", 8);
+            _FieldNativeDbTypes.Add("IdLevelTwo", (int)SqlDbType.Int);
+            _FieldNativeDbTypes.Add("IdLevelOne", (int)SqlDbType.Int);
+            _FieldNativeDbTypes.Add("NameLevelTwo", (int)SqlDbType.VarChar);
+            _FieldNativeDbTypes.Add("Qtde", (int)SqlDbType.Int);
             _FieldPermissionKeys = new Dictionary<string, string>(4);
         }
 
