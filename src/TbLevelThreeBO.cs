@@ -412,9 +412,9 @@ namespace AppTesteStrataFrame {
         /// </summary>
         protected override bool AreCustomDescriptorsEvaluated {
             get {
-                bool tbOut = _AreCustomDescriptorsEvaluated;
+                bool OldValue = _AreCustomDescriptorsEvaluated;
                 _AreCustomDescriptorsEvaluated = true;
-                return tbOut;	
+                return OldValue;	
             }
         }
 

@@ -342,9 +342,9 @@ namespace AppTesteStrataFrame {
         
         protected override bool AreCustomDescriptorsEvaluated {
             get {
-                bool tbOut = _AreCustomDescriptorsEvaluated;
+                bool OldValue = _AreCustomDescriptorsEvaluated;
                 _AreCustomDescriptorsEvaluated = true;
-                return tbOut;	
+                return OldValue;	
             }
         }
 
