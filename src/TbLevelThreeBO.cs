@@ -27,8 +27,6 @@ namespace AppTesteStrataFrame {
     [Serializable()]
     public class TbLevelThreeBO : BusinessLayer {
         
-        private TbLevelThreeBO loBO;
-        
         private static string[] _PrimaryKeyFields;
         
         private System.ComponentModel.IContainer components = null;
