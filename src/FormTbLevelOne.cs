@@ -156,7 +156,7 @@ namespace AppTesteStrataFrame
         {
             this.components = new System.ComponentModel.Container();
             MicroFour.StrataFrame.UI.ListViewPopulationSettings settings = new MicroFour.StrataFrame.UI.ListViewPopulationSettings();
-            MicroFour.StrataFrame.UI.ListViewPopulationColumn column = new MicroFour.StrataFrame.UI.ListViewPopulationColumn();
+            MicroFour.StrataFrame.UI.ListViewPopulationColumn column1 = new MicroFour.StrataFrame.UI.ListViewPopulationColumn();
             MicroFour.StrataFrame.UI.ListViewPopulationColumn column2 = new MicroFour.StrataFrame.UI.ListViewPopulationColumn();
             MicroFour.StrataFrame.UI.ListViewPopulationColumn column3 = new MicroFour.StrataFrame.UI.ListViewPopulationColumn();
             MicroFour.StrataFrame.UI.ListViewPopulationColumn column4 = new MicroFour.StrataFrame.UI.ListViewPopulationColumn();
@@ -231,15 +231,15 @@ namespace AppTesteStrataFrame
             settings.BusinessObjectType = "AppTesteStrataFrame.TbLevelTwoBO";
             settings.DisplayFieldNames.AddRange(new string[] { "IdLevelTwo", "NameLevelTwo", "Qtde" });
             settings.DropDownFormatString = "";
-            column.FormatString = "";
-            column.PopulationType = MicroFour.StrataFrame.UI.ListViewColumnPopulationType.FormattedString;
+            column1.FormatString = "";
+            column1.PopulationType = MicroFour.StrataFrame.UI.ListViewColumnPopulationType.FormattedString;
             column2.FormatString = "{0}";
             column2.PopulationType = MicroFour.StrataFrame.UI.ListViewColumnPopulationType.FormattedString;
             column3.FormatString = "{1}";
             column3.PopulationType = MicroFour.StrataFrame.UI.ListViewColumnPopulationType.FormattedString;
             column4.FormatString = "{2}";
             column4.PopulationType = MicroFour.StrataFrame.UI.ListViewColumnPopulationType.FormattedString;
-            settings.FormatColumns.AddRange(new MicroFour.StrataFrame.UI.ListViewPopulationColumn[] { column, column2, column3, column4 });
+            settings.FormatColumns.AddRange(new MicroFour.StrataFrame.UI.ListViewPopulationColumn[] { column1, column2, column3, column4 });
             settings.FormatString = "{0}";
             settings.MethodToExecute = "CopyDataFrom;MicroFour.StrataFrame.Business.BusinessLayerBase,MicroFour.StrataFrame.Business.BusinessCloneDataType";
             settings.ValueMember = "IdLevelTwo";
